@@ -1,4 +1,4 @@
-using PelderixAdSdk;
+using GssAdSdk;
 using Holoville.HOTween;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;

@@ -1,5 +1,5 @@
 using System.Collections;
-using PelderixAdSdk;
+using GssAdSdk;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 

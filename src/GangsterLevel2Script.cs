@@ -69,6 +69,7 @@ public class GangsterLevel2Script : MonoBehaviour {
 		Gangster.GetComponent<splineMove>().Resume();
 		Gangster.GetComponent<splineMove>().ChangeSpeed(15.0f);
 		yield return new WaitForSeconds (3);
+		showAds();
 		// Clearing the flag lets showAds run one more time.
 		displayAdsOnce = false;
 		objective.SetActive (true);

@@ -61,6 +61,7 @@ public class MainMenuScript : GSSNetworkHandlerDelegate, IinAppPurchaseEvents
         if (RateusDialog == 0 && random % 3 == 0)
         {
             MelrovikAds.logScreen("rate us dialoug displayed");
+            ShowRateUsDialog();
         }
         // Incremented on every visit, whether or not the prompt condition was met.
         random += 1;

@@ -7,11 +7,13 @@ public class PauseMenu : MonoBehaviour
     public GameObject pauseButton;
     public GameObject booster;
     GameObject playerJoystick;
+    GameObject dogSense;
     void Awake()
     {
       // Looked up by name. These objects must be active at Awake or the fields stay null.
       playerObject  = GameObject.Find("GermanShepherd");
       playerJoystick = GameObject.Find("Buttons");
+      dogSense = GameObject.Find("Dog sense");
     }
     void Update()
     {
@@ -34,7 +36,7 @@ public class PauseMenu : MonoBehaviour
         booster.SetActive(false);
         if (Application.loadedLevelName == "level 6")
         {
-            GameObject.Find("Dog sense").SetActive(false);
+            dogSense.SetActive(false);
         }
         
         // Set last, after the UI has been switched.
@@ -50,7 +52,7 @@ public class PauseMenu : MonoBehaviour
         booster.SetActive(true);
         if (Application.loadedLevelName == "level 6")
         {
-            GameObject.Find("Dog sense").SetActive(true);
+            dogSense.SetActive(true);
         }
         Time.timeScale = 1;
     }
