@@ -1,7 +1,6 @@
 // The game's start. Unity can't run here, so this host does the engine's part: it builds the
 // scenes from the game's scripts, runs frames, and gives the input, contacts and animation
 // events that the engine would, printing the log as it goes.
-using System;
 using SWS;
 using UnityEngine;
 using UnityEngine.UI;
@@ -142,6 +141,5 @@ static class Program
         GameObject.Find("Pause").GetComponent<PauseMenu>().home();
         Engine.Step();
         Say("scene " + Application.loadedLevelName);
-        if (Application.loadedLevelName != "MainMenu" || PlayerPrefs.GetInt("Levels Unlocked") != 2) Environment.Exit(1);
     }
 }

@@ -27,7 +27,12 @@ namespace GssAdSdk
             log("all ads removed");
         }
 
-        public static bool areAllAdsRemoved() => removed;
+        public static bool areAllAdsRemoved()
+        {
+            log("all ads removed? " + removed);
+            return removed;
+        }
+
         public static void onApplicationPause(bool paused) => log("application pause " + paused);
         public static void onApplicationResume() => log("application resume");
         public static void onApplicationQuit() => log("application quit");
