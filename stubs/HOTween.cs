@@ -47,8 +47,6 @@ namespace Holoville.HOTween
     {
         static Updater updater;
 
-        static HOTween() { Engine.resetting += () => updater = null; }
-
         public static void Init(bool permanentInstance, bool renameInstance, bool allowOverloading) => updaterObject();
 
         /// <summary>Each lap takes duration seconds; loops of -1 run for ever.</summary>
