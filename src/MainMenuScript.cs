@@ -31,6 +31,7 @@ public class MainMenuScript : GSSNetworkHandlerDelegate, IinAppPurchaseEvents
         MelrovikAds.logScreen("Main Menu");
         if (MelrovikAds.areAllAdsRemoved())
         {
+            removeAdsButton.SetActive(false);
         }
         // Set by the level selection screen, so this ad shows once per return from there. The flag
         // is cleared below.

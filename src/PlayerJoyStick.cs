@@ -90,8 +90,7 @@ public class PlayerJoyStick : MonoBehaviour
             if (this.isJoyStickTouched && Input.touchCount > 0)
             {
 
-                // The left-quarter test reads touch 0, while moveJoyStick follows touchToWatch.
-                if (Input.GetTouch(0).position.x < Screen.width / 4)
+                if (Input.GetTouch(touchToWatch).position.x < Screen.width / 4)
                 {
                     joyTrans.position = moveJoyStick();
                     moveHorseWithRotation();

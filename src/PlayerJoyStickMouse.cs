@@ -164,9 +164,9 @@ public class PlayerJoyStickMouse : MonoBehaviour
              xFinger = CnControls.CnInputManager.GetAxis("Horizontal");
              yFinger = CnControls.CnInputManager.GetAxis("Vertical");
         }
-        // Axis values minus the stick's screen position, clamped to length maxJoyDelta (0.05), so
+        // The axis values are the stick's deflection, clamped to length maxJoyDelta (0.05), so
         // joyDelta.z stays within ±0.05.
-        Vector3 Jdelta = Vector3.ClampMagnitude(new Vector3(xFinger - joystickOrigionalpos.x, yFinger - joystickOrigionalpos.y, 0.0f), maxJoyDelta) + joystickOrigionalpos;
+        Vector3 Jdelta = Vector3.ClampMagnitude(new Vector3(xFinger, yFinger, 0.0f), maxJoyDelta) + joystickOrigionalpos;
         joyDelta = new Vector3((-1) * (Jdelta.y - joystickOrigionalpos.y), 0, Jdelta.x - joystickOrigionalpos.x);
 
         distanceSpeed = Vector3.Distance(Jdelta, joystickOrigionalpos);

@@ -22,7 +22,9 @@ public class ControlTests : Host
         var dog = Dog(moves);
         var stick = Stick().AddComponent<PlayerJoyStick>();
         Engine.Step();
-        Input.SetTouches(new Touch { position = new Vector2(0.2f * Screen.width, 0.15f * Screen.height) });
+        // A finger on a button at the right is down first; the stick follows its own finger.
+        Input.SetTouches(new Touch { position = new Vector2(0.9f * Screen.width, 0.15f * Screen.height) },
+            new Touch { position = new Vector2(0.2f * Screen.width, 0.15f * Screen.height) });
         Engine.Run(1);
         Assert.Equal(0.15f, stick.transform.position.x, 3);
         Assert.True(dog.animation.IsPlaying("walk") && StaticVariables.isTouchPressed);
@@ -61,6 +63,9 @@ public class ControlTests : Host
         Engine.Step();
         Assert.True(mouse.enabled && touch.enabled);
         Assert.Contains("ads: destroy banners", log);
+        Input.SetAxis("Horizontal", 0.05f);
+        Engine.Step();
+        Assert.True(dog.transform.forward.x > 0);
         Input.SetAxis("Horizontal", 1);
         Engine.Run(1);
         Assert.True(dog.animation.IsPlaying("run"));

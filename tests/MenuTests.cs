@@ -72,7 +72,7 @@ public class MenuTests : Host
     }
 
     [Fact]
-    public void M3_RemoveAdsStaysUnpaidUntilTheStoreAnswersPaid()
+    public void M3_RemoveAdsStaysUnpaidUntilTheStoreAnswersPaidThenTheButtonStaysHidden()
     {
         var menu = Make<MainMenuScript>("MM");
         Engine.Step();
@@ -86,6 +86,9 @@ public class MenuTests : Host
         Off(menu.removeAdsButton);
         menu.Adstest();
         Assert.Contains("ads: interstitial GamePlay not shown, ads removed", log);
+        MainMenuScript again = null;
+        InScene("MainMenu", () => again = Make<MainMenuScript>("MM"));
+        Off(again.removeAdsButton);
     }
 
     [Fact]
