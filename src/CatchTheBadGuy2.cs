@@ -57,8 +57,8 @@ public class CatchTheBadGuy2 : MonoBehaviour {
         suspect.animation.Play("Backpack Trip");
         mainCam.SetActive(false);
         caughtCam.SetActive(true);
-        suspect.animation.Play("Backpack Stay Down");  
         yield return new WaitForSeconds(0.35f);
+        suspect.animation.Play("Backpack Stay Down");  
         // No null check, so the suspect must carry a splineMove.
         suspect.GetComponent<SWS.splineMove>().Stop();
         player.transform.position = new Vector3(suspect.transform.position.x, suspect.transform.position.y, suspect.transform.position.z);

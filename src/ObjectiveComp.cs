@@ -29,9 +29,9 @@ public class ObjectiveComp : MonoBehaviour {
 			adShow+=1;
 			PlayerPrefs.SetInt("Adds",adShow);
 		}
-		// This adds one to the stored count, not the selected level plus one, and only below level
-		// 10.
-		if (PlayerPrefs.GetInt ("Selected Level") < 10) {
+		// This adds one to the stored count when the highest unlocked level is completed, and only
+		// below level 10.
+		if (PlayerPrefs.GetInt ("Selected Level") < 10 && PlayerPrefs.GetInt ("Selected Level") >= PlayerPrefs.GetInt ("Levels Unlocked", 1)) {
 			PlayerPrefs.SetInt ("Levels Unlocked", PlayerPrefs.GetInt ("Levels Unlocked", 1) + 1);
 		}
 	}

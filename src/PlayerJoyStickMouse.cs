@@ -137,8 +137,12 @@ public class PlayerJoyStickMouse : MonoBehaviour
             // iPhone.
             if (Input.mousePosition.x < Screen.width / 4)
             {
-                joyTrans.position = moveJoyStick1();
-                moveHorseWithRotation();
+                // Horizontal input has moved the dog already this frame.
+                if (heading == 0)
+                {
+                    joyTrans.position = moveJoyStick1();
+                    moveHorseWithRotation();
+                }
             }
             else
             {

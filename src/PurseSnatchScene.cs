@@ -52,7 +52,7 @@ public class PurseSnatchScene : MonoBehaviour {
 						VictimCam.SetActive (false);
 						yield return new WaitForSeconds (2.0f);
 						ThiefCam.SetActive (false);
-						ThiefCam.SetActive (true);
+						VictimCam.SetActive (true);
 						yield return new WaitForSeconds (2.0f);
 						ThiefCam.SetActive (true);
 						VictimCam.SetActive (false);

@@ -81,7 +81,7 @@ public class PusherLevel4Script : MonoBehaviour {
 		VictimCam.SetActive (false);
 		yield return new WaitForSeconds (2.0f);
 		ThiefCam.SetActive (false);
-		ThiefCam.SetActive (true);
+		VictimCam.SetActive (true);
 		yield return new WaitForSeconds (2.0f);
 		ThiefCam.SetActive (true);
 		VictimCam.SetActive (false);

@@ -70,10 +70,10 @@ public class CaptureTests : Host
         PlayerPrefs.SetInt("Ads", 9);
         Enter(capture, dog);
         Off(capture.controls, capture.canVas, capture.mainCam);
-        Assert.True(dog.animation.IsPlaying("Claw") && capture.suspect.animation.IsPlaying("Backpack Stay Down"));
+        Assert.True(dog.animation.IsPlaying("Claw") && capture.suspect.animation.IsPlaying("Backpack Trip"));
         Engine.Run(0.35f);
         On(capture.dogHowl);
-        Assert.True(dog.animation.IsPlaying("Howl"));
+        Assert.True(dog.animation.IsPlaying("Howl") && capture.suspect.animation.IsPlaying("Backpack Stay Down"));
         Engine.Run(2);
         Assert.Contains("ads: interstitial GamePlay4", log);
         Assert.Equal(10, PlayerPrefs.GetInt("Ads"));

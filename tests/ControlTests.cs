@@ -82,6 +82,10 @@ public class ControlTests : Host
         Input.SetMouseButton(0, true);
         Engine.Step();
         Assert.True(mouse.isJoyStickTouched);
+        Input.SetAxis("Horizontal", 0.05f);
+        var at = dog.transform.position;
+        Engine.Step();
+        Assert.Equal(1 / 60f, Vector3.Distance(at, dog.transform.position), 3);
         Input.SetMouseButton(0, false);
         Engine.Step();
         Assert.True(dog.animation.IsPlaying("idle"));

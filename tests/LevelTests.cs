@@ -159,6 +159,8 @@ public class LevelTests : Host
         Off(level.items[0]);
         Engine.Run(2);
         On(level.VictimCam);
+        Engine.Run(5);
+        On(level.VictimCam);
         Enter(level, Obj("Hitter"));
         On(level.finalCam);
         Assert.True(level.gameObject.animation.IsPlaying("Fall"));
@@ -181,6 +183,8 @@ public class LevelTests : Host
         On(level.ThiefCam);
         Off(level.items[0]);
         Engine.Run(2);
+        On(level.VictimCam);
+        Engine.Run(5);
         On(level.VictimCam);
         Enter(level, Obj("Thug"));
         On(level.ThiefBag);

@@ -183,11 +183,14 @@ public class MenuTests : Host
         Assert.Contains("ads: interstitial GamePlay2", log);
         Assert.Equal(7, PlayerPrefs.GetInt("Adds"));
         Assert.Equal(5, PlayerPrefs.GetInt("Levels Unlocked"));
-        PlayerPrefs.SetInt("Selected Level", 10);
-        Obj("Gameplay sound");
-        Make<ObjectiveComp>();
-        Engine.Step();
-        Assert.Equal(5, PlayerPrefs.GetInt("Levels Unlocked"));
+        foreach (var replayed in new[] { 10, 1 })
+        {
+            PlayerPrefs.SetInt("Selected Level", replayed);
+            Obj("Gameplay sound");
+            Make<ObjectiveComp>();
+            Engine.Step();
+            Assert.Equal(5, PlayerPrefs.GetInt("Levels Unlocked"));
+        }
     }
 
     [Fact]
