@@ -32,8 +32,8 @@ public class Level2TakeDown : MonoBehaviour
         suspect.animation.Play("trip");
         mainCam.SetActive(false);
         runnerCam.SetActive(true);
-        suspect.animation.Play("stay down");
         yield return new WaitForSeconds(0.35f);
+        suspect.animation.Play("stay down");
         canVas.SetActive(false);
         buTTon.SetActive(false);
         // No null check, so the suspect must carry a splineMove.

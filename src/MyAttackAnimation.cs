@@ -35,11 +35,13 @@ public class MyAttackAnimation : MonoBehaviour
         AttackButton.SetActive(false);
         Skip.SetActive(true);
         Player.animation.Play("attackNail");
-        StartCoroutine(Normalizing());
+        // A restore still pending from a skipped attack would end this one early.
+        StopCoroutine("Normalizing");
+        StartCoroutine("Normalizing");
     }
     /// <summary>
     /// Restores the view straight away. Normalizing is not stopped, so its restore still runs when
-    /// its wait ends.
+    /// its wait ends, unless a new attack starts it again.
     /// </summary>
     public void skipButtonCalled()
     {
