@@ -57,16 +57,16 @@ public class MainMenuScript : GSSNetworkHandlerDelegate, IinAppPurchaseEvents
         }
         // Visit counter, starting at 1. The prompt condition is met on visits 3, 6, 9 and so on,
         // and only while AlreadyRated is 0.
-        int random = PlayerPrefs.GetInt("ShowRateDialog", 1);
-        int RateusDialog = PlayerPrefs.GetInt("AlreadyRated");
-        if (RateusDialog == 0 && random % 3 == 0)
+        int visits = PlayerPrefs.GetInt("ShowRateDialog", 1);
+        int alreadyRated = PlayerPrefs.GetInt("AlreadyRated");
+        if (alreadyRated == 0 && visits % 3 == 0)
         {
             MelrovikAds.logScreen("rate us dialoug displayed");
             ShowRateUsDialog();
         }
         // Incremented on every visit, whether or not the prompt condition was met.
-        random += 1;
-        PlayerPrefs.SetInt("ShowRateDialog", random);
+        visits += 1;
+        PlayerPrefs.SetInt("ShowRateDialog", visits);
 
         
 
@@ -188,34 +188,34 @@ public class MainMenuScript : GSSNetworkHandlerDelegate, IinAppPurchaseEvents
         }
         // Cycles through four placements by Adds % 4. For example, a stored 5 shows "GamePlay1"
         // and stores 6; a stored 7 shows "GamePlay3" and stores 8.
-        int random11 = PlayerPrefs.GetInt("Adds");
-        if (random11 % 4 == 0)
+        int adCount = PlayerPrefs.GetInt("Adds");
+        if (adCount % 4 == 0)
         {
             MelrovikAds.getInterestitial("GamePlay");
             adtext.text = "Chartboost";
-            random11 += 1;
-            PlayerPrefs.SetInt("Adds", random11);
+            adCount += 1;
+            PlayerPrefs.SetInt("Adds", adCount);
         }
-        else if (random11 % 4 == 1)
+        else if (adCount % 4 == 1)
         {
             MelrovikAds.getInterestitial("GamePlay1");
             adtext.text = "Admob";
-            random11 += 1;
-            PlayerPrefs.SetInt("Adds", random11);
+            adCount += 1;
+            PlayerPrefs.SetInt("Adds", adCount);
         }
-        else if (random11 % 4 == 2)
+        else if (adCount % 4 == 2)
         {
             MelrovikAds.getInterestitial("GamePlay2");
             adtext.text = "Chartboost";
-            random11 += 1;
-            PlayerPrefs.SetInt("Adds", random11);
+            adCount += 1;
+            PlayerPrefs.SetInt("Adds", adCount);
         }
-        else if (random11 % 4 == 3)
+        else if (adCount % 4 == 3)
         {
             MelrovikAds.getInterestitial("GamePlay3");
             adtext.text = "Admob";
-            random11 += 1;
-            PlayerPrefs.SetInt("Adds", random11);
+            adCount += 1;
+            PlayerPrefs.SetInt("Adds", adCount);
         }
 
 
