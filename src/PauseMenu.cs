@@ -73,10 +73,9 @@ public class PauseMenu : MonoBehaviour
     public void next()
     {
         Time.timeScale = 1;
-        int per = 0;
         // Defaults to 1 when the key is missing, so the first call stores 2.
-        per = PlayerPrefs.GetInt("Selected Level", 1);
-        PlayerPrefs.SetInt("Selected Level", per + 1);
+        int selectedLevel = PlayerPrefs.GetInt("Selected Level", 1);
+        PlayerPrefs.SetInt("Selected Level", selectedLevel + 1);
         // "Level10" goes back to the menu. Every other scene loads the next build index.
         if (Application.loadedLevelName == "Level10")
         {
