@@ -28,7 +28,7 @@ public class LoadingScript : MonoBehaviour {
 		yield return async;
 	}
 	IEnumerator replaceScene(){
-		yield return new WaitForSeconds (01.5f);
+		yield return new WaitForSeconds (1.5f);
 		print ("Replace Scene");
 		Application.LoadLevel ("MainMenu");
 	}
@@ -53,7 +53,7 @@ public class LoadingScript : MonoBehaviour {
 		}else{
 			blockNum ++;
 		}
-		iTween.ScaleTo(child.gameObject, iTween.Hash("x", 01f, "y", 01f, "time", time, "delay", time/2,"easetype",iTween.EaseType.easeInCubic));
+		iTween.ScaleTo(child.gameObject, iTween.Hash("x", 1f, "y", 1f, "time", time, "delay", time/2,"easetype",iTween.EaseType.easeInCubic));
 
 		yield return new WaitForSeconds (time/2);
 		StartCoroutine ("animateLoadingBlocks");
