@@ -3,7 +3,7 @@ using UnityEngine;
 public class DogSenseScript : MonoBehaviour
 {
     public GameObject spotlight1,spotlight2, directionalLight;
-    private int cl=0;
+    private int pressCount=0;
     
 	// Use this for initialization
 	void Start ()
@@ -17,26 +17,26 @@ public class DogSenseScript : MonoBehaviour
 		
 	}
     /// <summary>
-    /// Toggles on alternate presses. The first press takes cl from 0 to 1, switches to the
-    /// spotlights and bumps cl to 2. The next press makes it 3, restores the directional light and
-    /// resets cl to 0.
+    /// Toggles on alternate presses. The first press takes pressCount from 0 to 1, switches to the
+    /// spotlights and bumps pressCount to 2. The next press makes it 3, restores the directional
+    /// light and resets pressCount to 0.
     /// </summary>
     public void dogSensePressed()
     {
-        cl++;
-        if (cl==1)
+        pressCount++;
+        if (pressCount==1)
         {
             spotlight1.SetActive(true);
             spotlight2.SetActive(true);
             directionalLight.SetActive(false);
-            cl++;
+            pressCount++;
         }
-	    if(cl==3)
+	    if(pressCount==3)
 	    {
 	        spotlight1.SetActive(false);
             spotlight2.SetActive(false);
             directionalLight.SetActive(true);
-	        cl = 0;
+	        pressCount = 0;
 	    }
 	}
 }
